@@ -30,7 +30,7 @@ public class TransitionFond : MonoBehaviour
             
             alphaImage += Time.deltaTime;
 
-            if (alphaImage == 1f)
+            if (alphaImage >= 1f)
             {
                 alphaImage = 1f;
             }
