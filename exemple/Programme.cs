@@ -84,8 +84,9 @@ public static class Programme
     /// </summary>
     public static string Ecran()
     {
-        string ligne = "scene " + SceneManager.GetActiveScene().name;
-        if (SceneManager.GetActiveScene().buildIndex == 1)
+        Scene scene = SceneManager.GetActiveScene();
+        string ligne = "scene " + scene.name;
+        if (scene.buildIndex == 1)
         {
             Animator anim = Scenes.joueur.GetComponent<Animator>();
             MouvementCamera cam = Scenes.cameraJeu.GetComponent<MouvementCamera>();

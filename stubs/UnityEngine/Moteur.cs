@@ -196,8 +196,10 @@ namespace UnityEngine
                     }
                     else
                     {
-                        entree = Math.Max(entree, Math.Min((-bord - depart) / pente, (bord - depart) / pente));
-                        sortie = Math.Min(sortie, Math.Max((-bord - depart) / pente, (bord - depart) / pente));
+                        float t1 = (-bord - depart) / pente;
+                        float t2 = (bord - depart) / pente;
+                        entree = Math.Max(entree, Math.Min(t1, t2));
+                        sortie = Math.Min(sortie, Math.Max(t1, t2));
                     }
                 }
                 if (entree <= sortie)
