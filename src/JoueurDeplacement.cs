@@ -52,7 +52,9 @@ public class JoueurDeplacement : MonoBehaviour
         Vector3 direction = zoneTouchee.point;
 
         //le joueur est arrivé au point cliqué, il attend
-        if (direction.x == transform.position.x)
+        // Within 0.1 on the ground plane, as the agent stops near the point, not exactly on it.
+        Vector3 ecart = direction - transform.position;
+        if (new Vector3(ecart.x, 0f, ecart.z).magnitude < 0.1f)
         {
             anim.SetBool("joueurMarche", false);
             anim.SetBool("joueurAttend", true);

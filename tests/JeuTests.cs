@@ -45,6 +45,8 @@ public class JeuTests
         Assert.Equal(new Vector3(-4f, 0f, 0f), Scenes.joueur.transform.position);
         Assert.False(Anim.GetBool("joueurMarche"));
         Assert.True(Anim.GetBool("joueurAttend"));
+        Jouer("clic -4 4", "attendre 0.5");
+        Assert.True(Anim.GetBool("joueurMarche"));
     }
 
     [Fact]
