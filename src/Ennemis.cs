@@ -12,7 +12,7 @@ public class Ennemis : MonoBehaviour
     public float vitesseDAttaque = 1f;
 
     private bool collisionEnnemiJoueur;
-    private float peutAttaquer;
+    private float delaiAttaque;
 
     public GameObject joueurGameObject;
     private VieJoueur joueur;
@@ -23,7 +23,7 @@ public class Ennemis : MonoBehaviour
         joueur = joueurGameObject.GetComponent<VieJoueur>();
         // Starts the cooldown full, so the first hit lands one attack interval after the scene
         // starts.
-        peutAttaquer = vitesseDAttaque;
+        delaiAttaque = vitesseDAttaque;
 
     }
 
@@ -44,12 +44,12 @@ public class Ennemis : MonoBehaviour
             case mortT.dommageImportant:
                 // The cooldown keeps counting down even without contact, so a hit can land on the
                 // first frame of contact.
-                peutAttaquer = peutAttaquer - Time.deltaTime;
-                if (collisionEnnemiJoueur && peutAttaquer < 0f)
+                delaiAttaque = delaiAttaque - Time.deltaTime;
+                if (collisionEnnemiJoueur && delaiAttaque < 0f)
                 {
                     // Resets before dealing damage. With vitesseDAttaque = 1, this gives at most
                     // one point of damage per second.
-                    peutAttaquer = vitesseDAttaque;
+                    delaiAttaque = vitesseDAttaque;
                     joueur.EnleveVie(1);
                 }
 
