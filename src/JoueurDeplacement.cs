@@ -49,11 +49,9 @@ public class JoueurDeplacement : MonoBehaviour
         }
 
         // Keeps the last hit point, so the check below runs every frame against the last click.
-        Vector3 direction = zoneTouchee.point;
-
         //le joueur est arrivé au point cliqué, il attend
         // Within 0.1 on the ground plane, as the agent stops near the point, not exactly on it.
-        Vector3 ecart = direction - transform.position;
+        Vector3 ecart = zoneTouchee.point - transform.position;
         if (new Vector3(ecart.x, 0f, ecart.z).magnitude < 0.1f)
         {
             anim.SetBool("joueurMarche", false);
